@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Drawing;
 using WinUI.Controls;
-using WinUI.Utilities;
 using Button = WinUI.Controls.Button.Button;
 
 namespace WinUI
@@ -109,7 +108,7 @@ namespace WinUI
             thread.Abort();
             if (InvokeRequired)
             {
-                BeginInvoke(new MyMethodInvoker(AnonymousLogInFailed));
+                BeginInvoke(new MyMethodInvoker(AnonymousLogInFailed), Translation.Connect_Error_TimeOut);
             }
         }
 
@@ -118,7 +117,7 @@ namespace WinUI
             thread.Abort();
             if (InvokeRequired)
             {
-                BeginInvoke(new MyMethodInvoker(LogInFailed));
+                BeginInvoke(new MyMethodInvoker(LogInFailed), Translation.Connect_Error_TimeOut);
             }
         }
 

@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using WinUI.Controls;
-using WinUI.Utilities;
 
 namespace WinUI
 {

@@ -353,7 +353,7 @@ namespace WinUI.MyUtility
                 {
                     XmlDocument xmlDoc = new XmlDocument();
                     xmlDoc.XmlResolver = null;
-                    byte[] buff = web.DownloadData("http://updates.example/SubDownloaderUpdate/Files.xml");
+                    byte[] buff = web.DownloadData(Properties.Settings.Default.UpdateLocation + "Files.xml");
 
                     using (MemoryStream memstr = new MemoryStream(buff))
                     {
@@ -429,7 +429,7 @@ namespace WinUI.MyUtility
                 foreach (XmlNode node in list)
                 {
                     string filename = node.InnerText;
-                    string url = string.Format("http://updates.example/SubDownloaderUpdate/{0}", filename);
+                    string url = Properties.Settings.Default.UpdateLocation + filename;
                     byte[] buff;
                     buff = webCli.DownloadData(url);
 

@@ -261,6 +261,18 @@ namespace WinUI.SubtitlesClient {
     }
     
     /// <remarks/>
+    public delegate void IsNewVersionAvailableCompletedEventHandler(object sender, IsNewVersionAvailableCompletedEventArgs e);
+    
+    /// <remarks/>
+    public delegate void GetNumberOfOnlineUsersCompletedEventHandler(object sender, GetNumberOfOnlineUsersCompletedEventArgs e);
+    
+    /// <remarks/>
+    public delegate void GetLiveToolbarContentCompletedEventHandler(object sender, GetLiveToolbarContentCompletedEventArgs e);
+    
+    /// <remarks/>
+    public delegate void GetLiveToolbarContent2CompletedEventHandler(object sender, GetLiveToolbarContent2CompletedEventArgs e);
+    
+    /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "2.0.50727.312")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]

@@ -7,6 +7,11 @@ namespace WinUI.Controls.SimpleRibbon
 {
     public class RibbonTab : UserControl
     {
+        /// <summary>
+        /// Height of a tab, as InitializeComponent sizes it.
+        /// </summary>
+        public const int TABHEIGHT = 24;
+
         private static Pen m_TabLine;
         private Brush m_TextBrush;
         private bool m_IsSelected;
