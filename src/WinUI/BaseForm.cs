@@ -71,22 +71,24 @@ namespace WinUI
         #endregion
 
         #region Service
+        private delegate bool SignInCall(Service service, out Guid session, out string error);
+
         /// <summary>
-        /// Signs the user in. False with a null error means a wrong user name or password; an
-        /// unreachable or erring service gives its message as the error.
+        /// Keeps the session of a successful sign-in. A service that can't be reached or errs
+        /// gives its message as the error.
         /// </summary>
-        public bool LogIn(string username, string passwordHash, out string error)
+        private static bool SignIn(bool anonymous, SignInCall call, out string error)
         {
             try
             {
                 using (Service service = new Service())
                 {
                     Guid session;
-                    bool success = service.LogIn(username, passwordHash, Version, out session, out error);
+                    bool success = call(service, out session, out error);
                     if (success)
                     {
                         m_Session = session;
-                        m_IsAnonymous = false;
+                        m_IsAnonymous = anonymous;
                     }
                     return success;
                 }
@@ -98,27 +100,23 @@ namespace WinUI
             }
         }
 
+        /// <summary>
+        /// Signs the user in; false with a null error means a wrong user name or password.
+        /// </summary>
+        public bool LogIn(string username, string passwordHash, out string error)
+        {
+            return SignIn(false, delegate(Service service, out Guid session, out string serviceError)
+            {
+                return service.LogIn(username, passwordHash, Version, out session, out serviceError);
+            }, out error);
+        }
+
         public bool LogInAnonymous(out string error)
         {
-            try
+            return SignIn(true, delegate(Service service, out Guid session, out string serviceError)
             {
-                using (Service service = new Service())
-                {
-                    Guid session;
-                    bool success = service.LogInAnonymous(Version, out session, out error);
-                    if (success)
-                    {
-                        m_Session = session;
-                        m_IsAnonymous = true;
-                    }
-                    return success;
-                }
-            }
-            catch (Exception ex)
-            {
-                error = ex.Message;
-                return false;
-            }
+                return service.LogInAnonymous(Version, out session, out serviceError);
+            }, out error);
         }
 
         /// <summary>

@@ -54,6 +54,7 @@ namespace WinUI.Tests
         {
             bool settingsShown = false, resultsShown = true;
             string container = null, button = null;
+            string[] shownAfterReturn = null;
             Ui.RunMain(null, form =>
             {
                 Globals.RibbonCtrl.SwitchTab("Settings");
@@ -62,11 +63,14 @@ namespace WinUI.Tests
                 ToolStrip toolbar = Globals.RibbonCtrl.RegisteredToolbar;
                 container = toolbar.Parent.Name;
                 button = toolbar.Items["btnApply"].Text;
+                Globals.RibbonCtrl.SwitchTab("SearchResults");
+                shownAfterReturn = Ui.Find<Panel>(form, "toolbarContainer").Controls.Cast<ToolStrip>().Select(strip => strip.Items[0].Text).ToArray();
             });
             Assert.True(settingsShown);
             Assert.False(resultsShown);
             Assert.Equal("toolbarContainer", container);
             Assert.Equal(Translation.Settings_Toolbar_SaveAndApplyChanges, button);
+            Assert.Equal(new[] { Translation.Main_Toolbar_ContactUs }, shownAfterReturn);
         }
 
         [Fact]

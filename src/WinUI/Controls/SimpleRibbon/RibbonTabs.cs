@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
+using System.Linq;
 using System.Windows.Forms;
 namespace WinUI.Controls.SimpleRibbon
 {
@@ -297,8 +298,8 @@ namespace WinUI.Controls.SimpleRibbon
             // enumeration.
             List<Control> toolstrips = new List<Control>();
 
-            // Get toolstrip controls
-            foreach (Control ctl in Controls)
+            // Get toolstrip controls, beside the tabs and in the toolbar container
+            foreach (Control ctl in Controls.Cast<Control>().Concat(Controls.Find("toolbarContainer", false).SelectMany(c => c.Controls.Cast<Control>())))
             {
                 if (ctl is ToolStrip)
                 {
@@ -308,7 +309,7 @@ namespace WinUI.Controls.SimpleRibbon
 
             foreach (var ctl1 in toolstrips)
             {
-                this.Controls.Remove(ctl1);
+                ctl1.Parent.Controls.Remove(ctl1);
             }
 
             // Now add the new toolstrip...
