@@ -17,6 +17,8 @@ namespace BinaryComponents.SuperList
         private const int DefaultColumnWidth = 80;
 
         private readonly ListView m_ListView;
+        private readonly ToolTip m_ToolTip = new ToolTip();
+        private ListViewItem m_ToolTipRow;
         private Column m_SortColumn;
         private bool m_SortDescending;
 
@@ -27,8 +29,8 @@ namespace BinaryComponents.SuperList
             m_ListView.View = View.Details;
             m_ListView.FullRowSelect = true;
             m_ListView.HideSelection = false;
-            m_ListView.ShowItemToolTips = true;
             m_ListView.ColumnClick += ListView_ColumnClick;
+            m_ListView.MouseMove += ListView_MouseMove;
             Controls.Add(m_ListView);
 
             Items = new ItemList(this);
@@ -144,6 +146,27 @@ namespace BinaryComponents.SuperList
                 result = string.Compare(Convert.ToString(a), Convert.ToString(b), StringComparison.CurrentCulture);
             }
             return m_SortDescending ? -result : result;
+        }
+
+        /// <summary>
+        /// Shows the tool tip of the row under the mouse.
+        /// </summary>
+        private void ListView_MouseMove(object sender, MouseEventArgs e)
+        {
+            ListViewItem row = m_ListView.GetItemAt(e.X, e.Y);
+            if (row == m_ToolTipRow)
+            {
+                return;
+            }
+            m_ToolTipRow = row;
+            if (row == null || string.IsNullOrEmpty(row.ToolTipText))
+            {
+                m_ToolTip.Hide(m_ListView);
+            }
+            else
+            {
+                m_ToolTip.Show(row.ToolTipText, m_ListView, e.X, e.Y + 20, 5000);
+            }
         }
 
         private void ListView_ColumnClick(object sender, ColumnClickEventArgs e)

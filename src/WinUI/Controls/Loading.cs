@@ -31,11 +31,6 @@ namespace WinUI.Controls
             }
         }
 
-        public bool IsRunning
-        {
-            get { return m_Timer.Enabled; }
-        }
-
         public void Start()
         {
             m_Timer.Start();
@@ -51,7 +46,7 @@ namespace WinUI.Controls
         {
             base.OnPaint(e);
             int size = Math.Min(Height, 16);
-            if (IsRunning)
+            if (m_Timer.Enabled)
             {
                 float center = size / 2f;
                 for (int i = 0; i < Spokes; i++)
