@@ -67,12 +67,17 @@ namespace BinaryComponents.SuperList
         public bool ShowCustomizeSection { get; set; }
         public bool ShowHeaderSection { get; set; }
 
+        private Column[] VisibleColumns
+        {
+            get { return Columns.FindAll(c => c.IsVisible).ToArray(); }
+        }
+
         /// <summary>
         /// Shares the list's width equally among the visible columns.
         /// </summary>
         public void SizeColumnsToFit()
         {
-            Column[] visible = Columns.FindAll(c => c.IsVisible).ToArray();
+            Column[] visible = VisibleColumns;
             if (visible.Length == 0)
             {
                 return;
@@ -91,7 +96,7 @@ namespace BinaryComponents.SuperList
         /// </summary>
         internal void SynchroniseWithUI()
         {
-            Column[] visible = Columns.FindAll(c => c.IsVisible).ToArray();
+            Column[] visible = VisibleColumns;
             if (m_SortColumn != null)
             {
                 Items.Sort(CompareItems);
@@ -175,7 +180,7 @@ namespace BinaryComponents.SuperList
             {
                 return;
             }
-            Column column = Columns.FindAll(c => c.IsVisible)[e.Column];
+            Column column = VisibleColumns[e.Column];
             m_SortDescending = column == m_SortColumn && !m_SortDescending;
             m_SortColumn = column;
             SynchroniseWithUI();
