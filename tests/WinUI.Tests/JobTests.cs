@@ -179,6 +179,10 @@ namespace WinUI.Tests
                 Assert.True(new Update(BaseForm.Version).Download());
                 Assert.True(File.Exists(Path.Combine(AutoUpdate.DownloadLocation, "SubDownloader.Updater.exe")));
                 Assert.False(new Update("1.3.0").NewerOnSite());
+
+                // A Files.xml cut short by an interrupted download is no downloaded version.
+                File.WriteAllText(Path.Combine(AutoUpdate.DownloadLocation, "Files.xml"), "<SubDownloader version=\"1.3");
+                Assert.Equal(new[] { Translation.Update_Warning_IncompleteDownload }, Ui.Run(() => new AutoUpdate(BaseForm.Version).InstallNewVersion()));
             }
             finally
             {

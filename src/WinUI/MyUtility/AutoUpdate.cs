@@ -118,15 +118,15 @@ namespace WinUI.MyUtility
             if (!File.Exists(fileName))
                 return false;
             
-            XmlDocument xmlDoc = new XmlDocument();
-            xmlDoc.XmlResolver = null;
-            xmlDoc.Load(fileName);
-
-            if (xmlDoc == null)
-                return false;
-
             try
             {
+                XmlDocument xmlDoc = new XmlDocument();
+                xmlDoc.XmlResolver = null;
+                xmlDoc.Load(fileName);
+
+                if (xmlDoc == null)
+                    return false;
+
                 string newVersion = xmlDoc.GetElementsByTagName("SubDownloader")[0].Attributes["version"].Value;
                 
                 string[] newVer = newVersion.Split(new char[] { '.' }, StringSplitOptions.RemoveEmptyEntries);
@@ -425,7 +425,7 @@ namespace WinUI.MyUtility
 
                 XmlNodeList list = xmlDoc.GetElementsByTagName("file");
 
-                WebClient webCli = new WebClient();
+                using (WebClient webCli = new WebClient())
                 foreach (XmlNode node in list)
                 {
                     string filename = node.InnerText;
@@ -445,11 +445,11 @@ namespace WinUI.MyUtility
                         }
 
                         // save downloaded file
-                        FileStream fs = new FileStream(filename, FileMode.Create, FileAccess.Write);
-                        stream.WriteTo(fs);
-                        fs.Flush();
-                        fs.Close();
-                        fs.Dispose();
+                        using (FileStream fs = new FileStream(filename, FileMode.Create, FileAccess.Write))
+                        {
+                            stream.WriteTo(fs);
+                            fs.Flush();
+                        }
                     }
                     finally
                     {
@@ -457,12 +457,12 @@ namespace WinUI.MyUtility
                             stream.Dispose();
                     }
                 }
-                webCli.Dispose();
 
                 return GetNewVersion() == version;
             }
             catch
             {
+                BaseForm.ShowWarning(null, Translation.Update_Warning_IncompleteDownload);
                 return false;
             }
         }
