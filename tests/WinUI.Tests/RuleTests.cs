@@ -171,6 +171,7 @@ namespace WinUI.Tests
                         // Closed once the failure has been told, or when it is not told in time.
                         if ((Ui.Find<Controls.Button.Button>(form, "btnClose").Visible && Application.OpenForms.Count == 1) || DateTime.Now > end)
                         {
+                            closer.Stop();
                             form.Close();
                         }
                     };
@@ -244,6 +245,22 @@ namespace WinUI.Tests
             {
                 Registry.CurrentUser.DeleteSubKeyTree(appPath, false);
             }
+        }
+
+        [Fact]
+        public void SubtitleItemFreesItselfAndItsFontEitherWay()
+        {
+            Controls.SubtitleItem used = new Controls.SubtitleItem(1);
+            using (used)
+            {
+            }
+            Controls.SubtitleItem child = new Controls.SubtitleItem(2);
+            using (Panel parent = new Panel())
+            {
+                parent.Controls.Add(child);
+            }
+            Assert.True(used.IsDisposed);
+            Assert.Null(typeof(Controls.SubtitleItem).GetField("m_IndexFont", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(child));
         }
 
         [Fact]

@@ -83,25 +83,29 @@ namespace WinUI.Controls
         #region Dispoze metoda in spremenjlivke
 
         /// <summary>
-        /// Frees only the font made in the constructor, and nulling it makes a repeat call do
-        /// nothing.
+        /// Disposes the control as its parent does, font and all.
         /// </summary>
         void IDisposable.Dispose()
         {
-            if (m_IndexFont != null)
-            {
-                m_IndexFont.Dispose();
-                m_IndexFont = null;
-            }
+            Dispose();
         }
 
         private System.ComponentModel.IContainer components = null;
 
+        /// <summary>
+        /// Frees the font made in the constructor too, and nulling it makes a repeat call do
+        /// nothing.
+        /// </summary>
         protected override void Dispose(bool disposing)
         {
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing && m_IndexFont != null)
+            {
+                m_IndexFont.Dispose();
+                m_IndexFont = null;
             }
             base.Dispose(disposing);
         }
@@ -189,7 +193,7 @@ namespace WinUI.Controls
             this.lblLanguage.Name = "lblLanguage";
             this.lblLanguage.Size = new System.Drawing.Size(40, 13);
             this.lblLanguage.TabIndex = 5;
-            this.lblLanguage.Text = "medij:";
+            this.lblLanguage.Text = "jezik:";
             // 
             // lblLanguageVal
             // 
