@@ -17,6 +17,7 @@ namespace Office2007Renderer
             Region r = _old.Clone();
             r.Intersect(path);
             _g.Clip = r;
+            r.Dispose();
         }
 
         public UseClipping(Graphics g, Region region)
@@ -27,11 +28,13 @@ namespace Office2007Renderer
             Region r = _old.Clone();
             r.Intersect(region);
             _g.Clip = r;
+            r.Dispose();
         }
 
         public void Dispose()
         {
             _g.Clip = _old;
+            _old.Dispose();
         }
     }
 }

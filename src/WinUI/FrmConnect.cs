@@ -201,7 +201,7 @@ namespace WinUI
         {
             get
             {
-                // Created on first paint and kept for the life of the form.
+                // Created on first paint and kept for the life of the form; Dispose frees it.
                 if (m_BorderPen == null)
                 {
                     m_BorderPen = new Pen(ColorTranslator.FromHtml("#6593CF"));
@@ -230,6 +230,10 @@ namespace WinUI
                 if (components != null)
                 {
                     components.Dispose();
+                }
+                if (m_BorderPen != null)
+                {
+                    m_BorderPen.Dispose();
                 }
             }
             base.Dispose(disposing);

@@ -14,7 +14,7 @@ namespace WinUI.Controls.Button
         Rectangle recBounds;
         bool m_MouseEnter;
         
-        public void Buton()
+        public Button()
         {
             this.SetStyle(ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint | ControlStyles.DoubleBuffer| ControlStyles.OptimizedDoubleBuffer, true);
             this.UpdateStyles();
@@ -49,7 +49,8 @@ namespace WinUI.Controls.Button
         {
             base.OnMouseDown(e);
 
-            DrawControlClicked(this.CreateGraphics());
+            using (Graphics g = this.CreateGraphics())
+                DrawControlClicked(g);
         }
         // *********************************************************************
         //  OnMouseUp
@@ -65,11 +66,13 @@ namespace WinUI.Controls.Button
 
             if (m_MouseEnter == true)
             {
-                DrawControlMouseOver(this.CreateGraphics());
+                using (Graphics g = this.CreateGraphics())
+                    DrawControlMouseOver(g);
             }
             else
             {
-                DrawControl(this.CreateGraphics());
+                using (Graphics g = this.CreateGraphics())
+                    DrawControl(g);
             }
         }
         // *********************************************************************
@@ -86,7 +89,8 @@ namespace WinUI.Controls.Button
 
             base.OnMouseEnter(e);
 
-            DrawControlMouseOver(this.CreateGraphics());
+            using (Graphics g = this.CreateGraphics())
+                DrawControlMouseOver(g);
         }
         // *********************************************************************
         //  OnMouseLeave
@@ -103,7 +107,8 @@ namespace WinUI.Controls.Button
             base.OnMouseLeave(e);
                         
 
-            DrawControl(this.CreateGraphics());
+            using (Graphics g = this.CreateGraphics())
+                DrawControl(g);
         }
         // *********************************************************************
         //  DrawControl

@@ -163,6 +163,8 @@ namespace WinUI.Controls.SimpleRibbon
         {
             if (disposing && components != null)
                 components.Dispose();
+            if (disposing && m_TextBrush != null)
+                m_TextBrush.Dispose();
             base.Dispose(disposing);
         }
 

@@ -108,6 +108,10 @@ namespace WinUI.Controls.SimpleRibbon
             {
                 components.Dispose();
             }
+            if (disposing && (m_BackgroundBrush != null))
+            {
+                m_BackgroundBrush.Dispose();
+            }
             base.Dispose(disposing);
         }
 
