@@ -247,7 +247,7 @@ namespace WinUI
 			Column c8 = new Column("Votes", "Glasovi", 0, votesAccessor);
 			this.listControl1.Columns.Add(c8);
 			
-			Column c9 = new Column("Votes", "Ocena", 0, rateAccessor);
+			Column c9 = new Column("Rate", "Ocena", 0, rateAccessor);
 			this.listControl1.Columns.Add(c9);
 			
 			Column c10 = new Column("Publisher", "Pošiljatelj", 0, publisherAccessor);
@@ -306,6 +306,8 @@ namespace WinUI
 			// Pushes the added rows into the grid right away, before SizeColumnsToFit runs.
 			this.listControl1.Items.SynchroniseWithUINow();
 			this.listControl1.SizeColumnsToFit();
+			// The wait cursor of the designer lasts only while the grid is filled.
+			this.Cursor = Cursors.Default;
 		}
 
 		private void button1_Click(object sender, System.EventArgs e)

@@ -62,15 +62,8 @@ namespace Utility.Video
       }
       catch
       {
-        // On any failure, 16 zero bytes stand in for the hash so the fingerprint keeps its 26-byte
-        // layout.
-        byte[] hashAsArray = new byte[16];
-        for (int i = 0; i < hashAsArray.Length; i++)
-        {
-          hashAsArray[i] = 0x00;
-        }
-
-        return hashAsArray;
+        // A file that can't be read has no hash; the null makes Compute fail and return null.
+        return null;
       }
     }
 
